@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class CBMessages : MonoBehaviour
+{
+	private void Start()
+	{
+		
+	}
+	public void showInterstitial() {
+	}
+}

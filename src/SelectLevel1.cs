@@ -1,0 +1,94 @@
+using UnityEngine;
+
+public class SelectLevel1 : MonoBehaviour {
+
+	public Texture locktex;
+	public GUITexture BG;
+	public GUITexture Back;
+	public GUITexture loading;
+	
+	public GUITexture[] T1Levels;
+	public static int levelnum;
+	public static int LevelClicked = 01;
+	
+	public GUITexture[] allTextures;
+    /// <summary>
+    /// This menu is laid out for an 800x1280 portrait screen.
+    /// </summary>
+    private float buildTexPageWidth = 800;
+    private float buildTexPageHeight = 1280;
+    private void GuiTextureSizer(GUITexture guitextureName, float textureWidth, float textureHeight)
+    {
+        guitextureName.pixelInset = new Rect(0, 0, Screen.width * (textureWidth / buildTexPageWidth), Screen.height * (textureHeight / buildTexPageHeight));
+    }
+	
+	void Start () 
+	{
+		GuiTextureSizer(BG,800f,1280f);
+		GuiTextureSizer(loading,800f,1280f);
+		
+		GuiTextureSizer(Back,300,95f);
+		for(int i=0;i<T1Levels.Length;i++)
+		{
+			GuiTextureSizer(T1Levels[i],97f,89f);
+		}
+		allTextures = transform.GetComponentsInChildren<GUITexture>();
+        for (int i = 0; i < allTextures.Length; i++)
+        {
+            GuiTextureSizer(allTextures[i], allTextures[i].pixelInset.width, allTextures[i].pixelInset.height);
+        }
+		
+		if(PlayerPrefs.GetInt("UnlockTheme2") <= 0)
+        {
+            PlayerPrefs.SetInt("UnlockTheme2", 1); 
+           
+        }
+	// This overwrites the saved count with 8 every time, so the check just above has no lasting
+	// effect.
+	PlayerPrefs.SetInt("UnlockTheme2",8);	
+	
+	 LockAll();
+	}
+	
+	void LockAll()
+	{
+		// Levels from the unlock count onward get the lock texture.
+		for(int i=PlayerPrefs.GetInt("UnlockTheme2");i<T1Levels.Length;i++)
+		{
+			T1Levels[i].GetComponent<GUITexture>().texture=locktex;
+		}
+	}
+	void Update () 
+	{
+		
+		 if (Input.GetMouseButtonDown(0))
+		  {
+			if (Back.GetScreenRect().Contains(Input.mousePosition))
+			{
+				Application.LoadLevel("ThemeSelection");
+			}
+			for(int i=0;i<T1Levels.Length;i++)
+			{
+				// A locked button is recognised by its texture being the lock texture.
+				if (T1Levels[i].GetScreenRect().Contains(Input.mousePosition) && T1Levels[i].GetComponent<GUITexture>().texture != locktex)
+					{
+						// This theme starts at level 9, so button 0 loads "Level9".
+						levelnum=i+1+8;
+						print (levelnum);
+					
+					loading.GetComponent<GUITexture>().enabled=true;
+					Invoke("LoadNextLevel",0.5f);
+					}
+				
+			}
+		  }
+		
+	}
+	
+	void LoadNextLevel()
+	{
+		string lvl = "Level"+levelnum.ToString();
+		Application.LoadLevel(lvl);
+	
+	}
+}

@@ -1,0 +1,61 @@
+using UnityEngine;
+
+public class Sounds : MonoBehaviour {
+
+	public GUITexture Soundbg;
+	public GUITexture SoundONdummy;
+	public GUITexture SoundOFFdummy;
+
+	public GUITexture[] allTextures;
+    private float buildTexPageWidth = 1280;
+    private float buildTexPageHeight = 800;
+    private void GuiTextureSizer(GUITexture guitextureName, float textureWidth, float textureHeight)
+    {
+        guitextureName.pixelInset = new Rect(0, 0, Screen.width * (textureWidth / buildTexPageWidth), Screen.height * (textureHeight / buildTexPageHeight));
+    }
+	
+	void Start () 
+	{
+		
+		GuiTextureSizer(Soundbg,157f,55f);
+		GuiTextureSizer(SoundONdummy,73f,46f);
+		GuiTextureSizer(SoundOFFdummy,73f,46f);
+		
+		allTextures = transform.GetComponentsInChildren<GUITexture>();
+        for (int i = 0; i < allTextures.Length; i++)
+        {
+            GuiTextureSizer(allTextures[i], allTextures[i].pixelInset.width, allTextures[i].pixelInset.height);
+        }
+	}
+	
+	/// <summary>
+	/// A tap on one button swaps the two buttons' positions by 0.725 viewport units.
+	/// </summary>
+	void Update ()
+	{
+		if (Input.GetMouseButtonDown(0))
+		  {
+			if (SoundONdummy.GetScreenRect().Contains(Input.mousePosition))
+			{
+				SoundOFFdummy.GetComponent<GUITexture>().transform.Translate(0,-0.725f,0);
+			    SoundONdummy.GetComponent<GUITexture>().transform.Translate(0,0.725f,0);
+				print ("sound on");
+				// The button named "on" pauses the listener, which stops all audio.
+				AudioListener.pause = true;
+				
+				
+				
+			}
+			if (SoundOFFdummy.GetScreenRect().Contains(Input.mousePosition))
+			{
+				AudioListener.pause = false;
+				SoundOFFdummy.GetComponent<GUITexture>().transform.Translate(0,0.725f,0);
+			    SoundONdummy.GetComponent<GUITexture>().transform.Translate(0,-0.725f,0);
+				print ("sound off");
+				
+			}
+		 }
+		
+		
+	}
+}
