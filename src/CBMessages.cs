@@ -7,5 +7,6 @@ public class CBMessages : MonoBehaviour
 		
 	}
 	public void showInterstitial() {
+		Chartboost.showInterstitial();
 	}
 }

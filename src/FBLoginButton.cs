@@ -142,7 +142,7 @@ public class FBLoginButton : MonoBehaviour
 		}else{
 			// When logged out, share buttons keep their label and leave fconnected unchanged.
 			if(!IsShare){
-				if(Application.loadedLevelName=="Menu")
+				if(Application.loadedLevelName=="MainMenu")
 					LoginText.text = "Connect";
 				fconnected=false;
 			}

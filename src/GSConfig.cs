@@ -54,9 +54,15 @@ public class GSConfig : MonoBehaviour
     {
 
     }
+    void OnEnable()
+    {
+        GPGManager.authenticationSucceededEvent += authenticationSucceededEvent;
+        GPGManager.authenticationFailedEvent += HandleAuthenticationFailedEvent;
+    }
     void OnDisable()
     {
-        
+        GPGManager.authenticationSucceededEvent -= authenticationSucceededEvent;
+        GPGManager.authenticationFailedEvent -= HandleAuthenticationFailedEvent;
     }
 
     #region SIGN
@@ -65,6 +71,10 @@ public class GSConfig : MonoBehaviour
     void authenticationSucceededEvent(string param)
     {
         isSignG = true;               
+        // Shows what was asked for while signed out.
+        if (GameConfigs2015.ShowAchievementsOnSignIn) ShowAchievements();
+        if (GameConfigs2015.ShowLeaderBoardsOnSignIn) ShowLeaderBoard();
+        if (GameConfigs2015.ShowSavedGamessOnSignIn) ShowSavedGames();
     }
 
     void HandleAuthenticationFailedEvent(string param)
