@@ -232,6 +232,18 @@ public static class Host
 	static void Level(int number)
 	{
 		string[] tags = { "bottleblue", "bottlered", "bottleGreen", "bottleYellow", "bottlePink", "Spclbottle", "Box" };
+		// The popup comes first: Escape closes it before GameManager reads the same key.
+		GameObject popup = Obj("PopUp1", null);
+		SettingsNew settings = popup.AddComponent<SettingsNew>();
+		settings.ScreenWidth = 1280;
+		settings.ScreenHeight = 800;
+		settings.bg = Tex("popupbg", popup, 0, 0);
+		settings.popbg = Tex("popbg", popup, 0.25f, 0.15f, 640, 500).gameObject;
+		settings.close = Tex("close", popup, 0.45f, 0.2f, 120, 60);
+		Label("objectivetargettext", popup, "Shoot 6 targets");
+		Label("objectivebullettext", popup, "with 6 bullets");
+		Label("objectivetimetext", popup, "in 60 seconds");
+
 		GameObject manager = Obj("GameManager", null);
 		GameManager game = manager.AddComponent<GameManager>();
 		game.levelno = number;
@@ -253,17 +265,6 @@ public static class Host
 		Tex("Resume", pause, 0.4f, 0.6f);
 		Tex("Restart", pause, 0.4f, 0.4f);
 		Tex("pausehome", pause, 0.4f, 0.2f);
-
-		GameObject popup = Obj("PopUp1", null);
-		SettingsNew settings = popup.AddComponent<SettingsNew>();
-		settings.ScreenWidth = 1280;
-		settings.ScreenHeight = 800;
-		settings.bg = Tex("popupbg", popup, 0, 0);
-		settings.popbg = Tex("popbg", popup, 0.25f, 0.15f, 640, 500).gameObject;
-		settings.close = Tex("close", popup, 0.45f, 0.2f, 120, 60);
-		Label("objectivetargettext", popup, "Shoot 6 targets");
-		Label("objectivebullettext", popup, "with 6 bullets");
-		Label("objectivetimetext", popup, "in 60 seconds");
 
 		GameObject eye = Obj("Main Camera", null);
 		eye.tag = "MainCamera";
