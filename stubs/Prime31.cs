@@ -135,7 +135,11 @@ namespace Prime31
 		}
 
 		public static void showSnapshotList(int maxSavedGamesToShow, string title) { Debug.Log(title + " " + string.Join(", ", snapshots.Keys)); }
-		public static void saveSnapshot(string snapshotName, bool createIfMissing, byte[] data, string description) { snapshots[snapshotName] = data; }
+		public static void saveSnapshot(string snapshotName, bool createIfMissing, byte[] data, string description)
+		{
+			snapshots[snapshotName] = data;
+			Debug.Log("Saved " + snapshotName + ": " + description);
+		}
 
 		public static byte[] loadSnapshot(string snapshotName)
 		{
