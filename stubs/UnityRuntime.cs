@@ -10,7 +10,6 @@ namespace UnityEngine
 	{
 		internal static double now, unscaled;
 		public static float timeScale = 1;
-		public static float time { get { return (float)now; } }
 		public static float deltaTime { get { return timeScale / 60f; } }
 		public static float smoothDeltaTime { get { return deltaTime; } }
 
