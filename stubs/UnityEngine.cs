@@ -55,7 +55,7 @@ namespace UnityEngine
 		}
 
 		public GameObject gameObject { get { return this; } }
-		public bool active { get { return activeSelf; } set { SetActive(value); } }
+		public bool active { get { return activeSelf; } }
 		public bool activeInHierarchy { get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
 		public void SetActive(bool value)
