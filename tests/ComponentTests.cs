@@ -3,7 +3,8 @@ using Xunit;
 
 public class ControlTests
 {
-	static GameObject Prefab(string name)
+	/// <summary>An inactive object with a Rigidbody, as a prefab stands.</summary>
+	public static GameObject Prefab(string name)
 	{
 		GameObject prefab = new GameObject(name);
 		prefab.AddComponent<Rigidbody>();
@@ -14,9 +15,7 @@ public class ControlTests
 	[Fact]
 	public void ShootingFiresWithForceSpendsABulletAndChecks()
 	{
-		Host.Start("Level1");
-		Host.Do("wait 1");
-		Host.Do("tap close");
+		LevelTests.Play();
 		Camera.main.GetComponent<SmoothMouseLook>().enabled = false;
 		Shooting shooting = new GameObject("Shooter").AddComponent<Shooting>();
 		shooting.button = GameObject.Find("shoot-button").GetComponent<GUITexture>();
@@ -112,12 +111,7 @@ public class ControlTests
 public class SpawnerTests
 {
 	static Transform Spot() { return new GameObject("Spot").transform; }
-	static GameObject Prefab(string name)
-	{
-		GameObject prefab = new GameObject(name);
-		prefab.SetActive(false);
-		return prefab;
-	}
+	static GameObject Prefab(string name) { return ControlTests.Prefab(name); }
 
 	[Fact]
 	public void SpawnersSpawnAtTheirRatesAndTheirCopiesVanishAfterTheirDelays()

@@ -4,7 +4,7 @@ using Xunit;
 public class LevelTests
 {
 	/// <summary>Level 1 with its objective popup closed.</summary>
-	static GameManager Play()
+	public static GameManager Play()
 	{
 		Host.Start("Level1");
 		Host.Do("wait 1");
