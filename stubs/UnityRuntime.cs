@@ -279,6 +279,7 @@ namespace UnityEngine
 		/// <summary>Moves each rigidbody along its path; the first collider it passes within both radii of stops it, and both get OnCollisionEnter.</summary>
 		internal static void Step()
 		{
+			List<Collider> colliders = Engine.Live<Collider>();
 			foreach (Rigidbody body in Engine.Live<Rigidbody>())
 			{
 				if (!body) continue;
@@ -288,10 +289,10 @@ namespace UnityEngine
 				Collider hit = null;
 				float best = 2;
 				if (own != null && own.enabled)
-					foreach (Collider c in Engine.Live<Collider>())
+					foreach (Collider c in colliders)
 					{
 						float t = Enter(from, move, c.transform.position, c.radius + own.radius);
-						if (c.enabled && c.gameObject != body.gameObject && t >= 0 && t <= 1 && t < best)
+						if (c.enabled && c.gameObject.activeInHierarchy && c.gameObject != body.gameObject && t >= 0 && t <= 1 && t < best)
 						{
 							best = t;
 							hit = c;
