@@ -90,10 +90,12 @@ public class PushNotificator : MonoBehaviour {
 			
 		}
 		public static void ClearLocalNotifications() {
+			LocalNotifications.CancelAll();
 		}
 		public static void ShowwklylNotification(int seconds) {
 			int rnd=Random.Range(0, localNotifList.Length);
 		Debug.Log("----wklyNotification rnd::"+rnd);
+			LocalNotifications.Schedule(seconds, localNotifList[rnd]);
 		if(PlayerPrefs.HasKey("wklyNotificationID"))
 		{
 			wklyNotificationID=PlayerPrefs.GetInt("wklyNotificationID");

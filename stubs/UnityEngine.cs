@@ -277,6 +277,7 @@ namespace UnityEngine
 			OneSignal.Reset();
 			Facebook.Unity.FB.Reset();
 			Chartboost.interstitialsShown = 0;
+			LocalNotifications.CancelAll();
 		}
 
 		static void Each(string method)

@@ -118,8 +118,10 @@ public class PushTests
 		Host.Start("MainMenu");
 		PushNotificator.setPushTag("level", "3");
 		Assert.Equal("3", OneSignal.tags["level"]);
-		string printed = ResultTests.Printed(() => PushNotificator.ShowLocalNotification(0));
-		Assert.Equal(5, printed.Split("wklyNotification rnd::").Length - 1);
+		PushNotificator.ShowLocalNotification(0);
+		PushNotificator.ShowLocalNotification(0);
+		Assert.Equal(new[] { 3, 6, 9, 12, 15 }.Select(days => days * 24 * 60 * 60), LocalNotifications.scheduled.Select(n => n.Key));
+		Assert.All(LocalNotifications.scheduled, n => Assert.NotEmpty(n.Value));
 	}
 }
 
