@@ -163,7 +163,7 @@ public static class Host
 		Sounds toggle = sounds.AddComponent<Sounds>();
 		toggle.Soundbg = Tex("Soundbg", sounds, 0.83f, 0.09f);
 		toggle.SoundONdummy = Tex("SoundON", sounds, 0.85f, 0.1f);
-		toggle.SoundOFFdummy = Tex("SoundOFF", sounds, 0.85f, 0.9f);
+		toggle.SoundOFFdummy = Tex("SoundOFF", sounds, 0.85f, 0.825f);
 		Obj("JStore", null).AddComponent<JStore>();
 		GameObject eye = Obj("Main Camera", null);
 		eye.tag = "MainCamera";

@@ -27,7 +27,7 @@ public class Bullet : MonoBehaviour {
     public GameObject particalsBlue, particalsGreen, particalsRed, particalsYellow, particalsPink, particalsSpcl;
 
     /// <summary>
-    /// Set on the first bottle hit so a bullet scores only once. Destroy is deferred until the end
+    /// Set on the first hit so a bullet scores only once. Destroy is deferred until the end
     /// of the frame, so more contacts in the same physics step can still reach OnCollisionEnter
     /// before the bullet is gone.
     /// </summary>
@@ -146,8 +146,9 @@ public class Bullet : MonoBehaviour {
             print("collision happend");
         }
         // A supply box only adds bullets and leaves the score and target count unchanged.
-        if (collision.gameObject.CompareTag("Box"))
+        if (collision.gameObject.CompareTag("Box") && !test)
         {
+            test = true;
             SoundController.Static.Playbottleshoot();
             Debug.Log("bullets +2");
             Destroy(collision.gameObject);

@@ -94,6 +94,12 @@ public class GameManager : MonoBehaviour {
 		CurrentLevel = levelno;
 		print ("presentlevel" + CurrentLevel);
 		
+		allTextures = this.transform.GetComponentsInChildren<GUITexture> ();
+		
+		foreach (GUITexture lt in allTextures) {
+			GuiTextureSizer (lt,lt.pixelInset.width,lt.pixelInset.height);
+		}
+		
 		GuiTextureSizer (shootbutton,268f,270f);
 		GuiTextureSizer (scoreboard,255f,106f);
 		GuiTextureSizer (bulletboard,257f,116f);
@@ -105,13 +111,6 @@ public class GameManager : MonoBehaviour {
 		GuiTextureSizer (pauseHome,262f,101f);
 		GuiTextureSizer (pausebtn,70f,81f);
 		GuiTextureSizer (PauseBG,542f,649f);
-		
-
-		allTextures = this.transform.GetComponentsInChildren<GUITexture> ();
-		
-		foreach (GUITexture lt in allTextures) {
-			GuiTextureSizer (lt,lt.pixelInset.width,lt.pixelInset.height);
-		}
 		
 		instance = this;
 		bulletcount = bullets [LevelSelection.level-1];
@@ -195,7 +194,7 @@ public class GameManager : MonoBehaviour {
 	
 		if(Input.GetKeyUp(KeyCode.Escape))
 		{
-	     	if(Time.timeScale == 1)
+	     	if(Time.timeScale == 1 && HUD.activeInHierarchy)
 	     	{
 				HUD.gameObject.SetActive (false);
 				SoundController.Static.PlayClickSound();
@@ -210,12 +209,14 @@ public class GameManager : MonoBehaviour {
 				SoundController.Static.PlayClickSound ();
 				iTween.PunchScale(resumebtn.gameObject,iTween.Hash("x",-0.01,"y",-0.01));
 				Time.timeScale = 1;
-				Invoke("Resume",0.4f);
+				// Only a shown pause page (the HUD hidden) is moved back up.
+				if(!HUD.activeInHierarchy)
+					Invoke("Resume",0.4f);
 	     	}
 		}
 		if(Input.GetMouseButtonDown(0) ) 
 			{
-				if(pausebtn.GetScreenRect().Contains(Input.mousePosition))
+				if(pausebtn.GetScreenRect().Contains(Input.mousePosition) && HUD.activeInHierarchy)
 				{
 					HUD.gameObject.SetActive(false);
 					SoundController.Static.PlayClickSound();

@@ -101,7 +101,7 @@ public class PushNotificator : MonoBehaviour {
 			wklyNotificationID=PlayerPrefs.GetInt("wklyNotificationID");
 		}
 
-			PlayerPrefs.GetInt("wklyNotificationID",wklyNotificationID);
+			PlayerPrefs.SetInt("wklyNotificationID",wklyNotificationID);
 		}
 	
 }

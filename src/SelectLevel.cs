@@ -35,6 +35,13 @@ public class SelectLevel : MonoBehaviour {
 	void Start () 
 	{
 		Check();
+		// This pass scales every child GUITexture from its current inset; the textures sized
+		// below then get their own sizes instead.
+		allTextures = transform.GetComponentsInChildren<GUITexture>();
+        for (int i = 0; i < allTextures.Length; i++)
+        {
+            GuiTextureSizer(allTextures[i], allTextures[i].pixelInset.width, allTextures[i].pixelInset.height);
+        }
 		GuiTextureSizer(BG,1280f,800f);
 		GuiTextureSizer(loading,1280f,800f);
 		
@@ -47,13 +54,6 @@ public class SelectLevel : MonoBehaviour {
 		{
 			GuiTextureSizer(T1Levels[i],137f,118f);
 		}
-		// This pass rescales every child GUITexture again from its current inset, so textures
-		// sized above are scaled a second time.
-		allTextures = transform.GetComponentsInChildren<GUITexture>();
-        for (int i = 0; i < allTextures.Length; i++)
-        {
-            GuiTextureSizer(allTextures[i], allTextures[i].pixelInset.width, allTextures[i].pixelInset.height);
-        }
 		
 		// A stored value of 0 or less is raised to 1, so level 1 is always open.
 		if(PlayerPrefs.GetInt("UnlockTheme1") <= 0)

@@ -24,6 +24,11 @@ public class SelectLevel1 : MonoBehaviour {
 	
 	void Start () 
 	{
+		allTextures = transform.GetComponentsInChildren<GUITexture>();
+        for (int i = 0; i < allTextures.Length; i++)
+        {
+            GuiTextureSizer(allTextures[i], allTextures[i].pixelInset.width, allTextures[i].pixelInset.height);
+        }
 		GuiTextureSizer(BG,800f,1280f);
 		GuiTextureSizer(loading,800f,1280f);
 		
@@ -32,11 +37,6 @@ public class SelectLevel1 : MonoBehaviour {
 		{
 			GuiTextureSizer(T1Levels[i],97f,89f);
 		}
-		allTextures = transform.GetComponentsInChildren<GUITexture>();
-        for (int i = 0; i < allTextures.Length; i++)
-        {
-            GuiTextureSizer(allTextures[i], allTextures[i].pixelInset.width, allTextures[i].pixelInset.height);
-        }
 		
 		if(PlayerPrefs.GetInt("UnlockTheme2") <= 0)
         {

@@ -138,9 +138,9 @@ public class SmoothMouseLook : MonoBehaviour {
 				{
 				if(shootbutton.GetScreenRect().Contains(touch.position))
 				{
-					SoundController.Static.playgunshot();
 					// Only the Began phase fires, so holding the button does not auto-fire.
 					if(touch.phase == TouchPhase.Began){
+						SoundController.Static.playgunshot();
 						gun.GetComponent<Animation>().Play("shoot");
 						if(GameManager.bulletcount > 0){
 									
@@ -162,10 +162,10 @@ public class SmoothMouseLook : MonoBehaviour {
 			// Vertical drag lowers pitch and horizontal drag raises yaw.
 			rotationX -=offset;
 			rotationY +=offset1;
-			// Pitch stays within minimumX..maximumX and yaw within minimumY..maximumY. Line 270
+			// Pitch stays within minimumY..maximumY and yaw within minimumX..maximumX. The next line
 			// sets the final rotation from these.
-			rotationX = ClampAngle (rotationX, minimumX, maximumX);
-			rotationY = ClampAngle (rotationY, minimumY, maximumY);
+			rotationX = ClampAngle (rotationX, minimumY, maximumY);
+			rotationY = ClampAngle (rotationY, minimumX, maximumX);
 			transform.eulerAngles = new Vector3(rotationX,rotationY,0);
 		}
 	}

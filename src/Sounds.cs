@@ -16,16 +16,15 @@ public class Sounds : MonoBehaviour {
 	
 	void Start () 
 	{
-		
-		GuiTextureSizer(Soundbg,157f,55f);
-		GuiTextureSizer(SoundONdummy,73f,46f);
-		GuiTextureSizer(SoundOFFdummy,73f,46f);
-		
 		allTextures = transform.GetComponentsInChildren<GUITexture>();
         for (int i = 0; i < allTextures.Length; i++)
         {
             GuiTextureSizer(allTextures[i], allTextures[i].pixelInset.width, allTextures[i].pixelInset.height);
         }
+		
+		GuiTextureSizer(Soundbg,157f,55f);
+		GuiTextureSizer(SoundONdummy,73f,46f);
+		GuiTextureSizer(SoundOFFdummy,73f,46f);
 	}
 	
 	/// <summary>
@@ -46,7 +45,7 @@ public class Sounds : MonoBehaviour {
 				
 				
 			}
-			if (SoundOFFdummy.GetScreenRect().Contains(Input.mousePosition))
+			else if (SoundOFFdummy.GetScreenRect().Contains(Input.mousePosition))
 			{
 				AudioListener.pause = false;
 				SoundOFFdummy.GetComponent<GUITexture>().transform.Translate(0,0.725f,0);

@@ -23,17 +23,17 @@ public class ThemeSelection : MonoBehaviour {
 	
 	void Start () 
 	{
-		GuiTextureSizer(Theme1,300f,283f);
-		GuiTextureSizer(Theme2,300f,283f);
-		GuiTextureSizer(Theme3,300f,283f);
-		GuiTextureSizer(Back,305f,100f);
-		GuiTextureSizer(BG,800f,1280f);
-
 		allTextures = transform.GetComponentsInChildren<GUITexture>();
         for (int i = 0; i < allTextures.Length; i++)
         {
             GuiTextureSizer(allTextures[i], allTextures[i].pixelInset.width, allTextures[i].pixelInset.height);
         }
+
+		GuiTextureSizer(Theme1,300f,283f);
+		GuiTextureSizer(Theme2,300f,283f);
+		GuiTextureSizer(Theme3,300f,283f);
+		GuiTextureSizer(Back,305f,100f);
+		GuiTextureSizer(BG,800f,1280f);
 	}
 	
 	void Update ()

@@ -13,7 +13,8 @@ public class addforce : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		
+		if(!cube1)
+			return;
 		// Destroy is deferred by 0.1 seconds, and until then the collider is switched off on every
 		// frame.
 		Destroy(cube1,0.1f);

@@ -45,11 +45,6 @@ public class levelComplete : MonoBehaviour {
 		// Ad actions run 2 seconds after the screen opens.
 		Invoke ("ShowAd",2);
 
-		GuiTextureSizer (nextbtn, 280, 100);
-		GuiTextureSizer (MoreGames, 280, 100);
-
-		GuiTextureSizer(HOMEbtn, 130,100);
-		GuiTextureSizer (Bg, 1280, 800);
 		// Font is 3% of screen width, e.g. 38 at 1280.
 		scoretext.fontSize = (int)(Screen.width*0.03);
 		scoretext.text = string.Empty+GameManager.score.ToString ();
@@ -63,6 +58,11 @@ public class levelComplete : MonoBehaviour {
 		for(int i =0; i< allTextures.Length; i++){
 			GuiTextureSizer (allTextures[i], allTextures[i].pixelInset.width, allTextures[i].pixelInset.height);
 		}
+		GuiTextureSizer (nextbtn, 280, 100);
+		GuiTextureSizer (MoreGames, 280, 100);
+
+		GuiTextureSizer(HOMEbtn, 130,100);
+		GuiTextureSizer (Bg, 1280, 800);
 		print ("TotalScore");
 		// Submits the running total, not this level's score.
 		PlayGameServices.submitScore (GSConfig.LeaderBoardID, PlayerPrefs.GetInt("TotalScore"), string.Empty);

@@ -19,11 +19,6 @@ public class levelfail : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		GuiTextureSizer (bg, 1280, 800);
-		GuiTextureSizer (Retry, 280, 100);
-		
-		GuiTextureSizer(home, 130,100);
-
 
 		
 		scoretext.fontSize = (int)(Screen.width*0.03);
@@ -36,6 +31,10 @@ public class levelfail : MonoBehaviour {
 		for(int i =0; i< allTextures.Length; i++){
 			GuiTextureSizer (allTextures[i], allTextures[i].pixelInset.width, allTextures[i].pixelInset.height);
 		}
+		GuiTextureSizer (bg, 1280, 800);
+		GuiTextureSizer (Retry, 280, 100);
+		
+		GuiTextureSizer(home, 130,100);
 
 		Invoke("ShowAd", 2);
 	}
@@ -52,8 +51,7 @@ public class levelfail : MonoBehaviour {
 		if(Input.GetKeyDown (KeyCode.Escape)){
 			Invoke("PreviousPage", 0.5f);
 		}
-		// Checked while the button is held, not only on the first press.
-		if(Input.GetMouseButton(0)){
+		if(Input.GetMouseButtonDown(0)){
 			if(Retry.GetScreenRect().Contains(Input.mousePosition))
 			{
 				SoundController.Static.PlayClickSound();

@@ -39,7 +39,6 @@ namespace UnityEngine
 		public static Vector3 mousePosition;
 
 		public static bool GetMouseButtonDown(int button) { return button == 0 && down; }
-		public static bool GetMouseButton(int button) { return button == 0 && down; }
 		public static bool GetButtonDown(string buttonName) { return buttonName == "Fire1" && down; }
 		public static bool GetKeyDown(KeyCode key) { return keys.Contains(key); }
 		public static bool GetKeyUp(KeyCode key) { return keys.Contains(key); }

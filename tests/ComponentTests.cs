@@ -172,7 +172,7 @@ public class SpawnerTests
 		Assert.True(bird.GetComponent<Animation>().IsPlaying("BirdFly"));
 		Engine.Run(0.1f);
 		Assert.False(pusher.cube1);
-		Engine.Run(1.3f);
+		Assert.DoesNotContain("Exception", ResultTests.Printed(() => Engine.Run(1.3f)));
 		Assert.True(effect);
 		Engine.Run(0.1f);
 		Assert.False(effect);

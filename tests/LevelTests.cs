@@ -18,7 +18,13 @@ public class LevelTests
 	public void AHitScoresAndTheLastTargetCompletesTheNewestLevel()
 	{
 		GameManager game = Play();
+		AudioSource gun = SoundController.Static.GetComponent<AudioSource>();
 		Host.Do("tap shoot-button");
+		Assert.Same(SoundController.Static.GunShoot, gun.lastPlayed);
+		gun.lastPlayed = null;
+		Input.AddTouch(TouchPhase.Stationary, GameObject.Find("shoot-button").GetComponent<GUITexture>().GetScreenRect().center, new Vector2(0, 0));
+		Engine.Frame();
+		Assert.Null(gun.lastPlayed);
 		Host.Do("wait 0.2");
 		Assert.Equal(10, GameManager.score);
 		Assert.Equal(5, game.Tgcount);
@@ -45,7 +51,9 @@ public class LevelTests
 		Assert.Equal(10, view.eulerAngles.y, 2);
 		Assert.Equal(5, view.eulerAngles.x, 2);
 		Host.Do("drag 1000 0");
-		Assert.Equal(85, view.eulerAngles.y, 2);
+		Assert.Equal(210, view.eulerAngles.y, 2);
+		Host.Do("drag 0 1000");
+		Assert.Equal(360 - 85, view.eulerAngles.x, 2);
 	}
 
 	[Fact]
@@ -87,16 +95,24 @@ public class LevelTests
 	public void PauseStopsTimeUntilResumeAndItsPageRestartsOrGoesHome()
 	{
 		Play();
+		Transform page = GameObject.Find("Pausepage").transform;
+		Vector2 pauseButton = GameObject.Find("Pausebutton").GetComponent<GUITexture>().GetScreenRect().center;
 		Host.Do("tap Pausebutton");
 		Assert.Equal(0, Time.timeScale);
 		Assert.False(GameObject.Find("HUD"));
+		// A tap where the hidden pause button stood leaves the shown page in place.
+		Input.Tap(pauseButton.x, pauseButton.y);
+		Engine.Frame();
+		Assert.Equal(0, page.position.y, 3);
 		Host.Do("tap Resume");
 		Host.Do("wait 1");
 		Assert.Equal(1, Time.timeScale);
 		Assert.True(GameObject.Find("HUD"));
 		Host.Do("key Escape");
+		Host.Do("key Escape");
 		Host.Do("wait 1");
 		Assert.Equal(0, Time.timeScale);
+		Assert.Equal(0, page.position.y, 3);
 		Host.Do("tap Restart");
 		Host.Do("wait 1");
 		Assert.True(GameObject.Find("PopUp1"));
@@ -106,6 +122,15 @@ public class LevelTests
 		Host.Do("tap pausehome");
 		Host.Do("wait 1");
 		Assert.Equal("MainMenu", Application.loadedLevelName);
+		// Closed before the level freezes itself: Escape only lets time run, and the pause page still comes down in place.
+		Host.Start("Level1");
+		Host.Do("tap close");
+		Host.Do("wait 1");
+		Host.Do("key Escape");
+		Host.Do("wait 1");
+		Assert.Equal(1, Time.timeScale);
+		Host.Do("tap Pausebutton");
+		Assert.Equal(0, GameObject.Find("Pausepage").transform.position.y, 3);
 	}
 
 	[Fact]

@@ -98,6 +98,26 @@ public class LevelSelectionTests
 		}
 	}
 
+	[Theory]
+	[InlineData("MainMenu", "Soundbg", 157 / 1280f, 55 / 800f)]
+	[InlineData("ThemeSelection", "BG", 1, 1)]
+	[InlineData("LevelSelection1", "BG", 1, 1)]
+	[InlineData("LevelSelection2", "BG", 1, 1)]
+	[InlineData("LevelSelection3", "BG", 1, 1)]
+	[InlineData("Level1", "touchpad", 700 / 1280f, 1)]
+	[InlineData("LevelComplete", "Bg", 1, 1)]
+	[InlineData("LevelFailedd", "bg", 1, 1)]
+	public void EachPageSizesItsTexturesOnceForTheScreen(string scene, string texture, float width, float height)
+	{
+		Host.Start("MainMenu");
+		Screen.width = 1920;
+		Screen.height = 1200;
+		Host.Do("load " + scene);
+		Rect size = GameObject.Find(texture).GetComponent<GUITexture>().pixelInset;
+		Assert.Equal(1920 * width, size.width, 2);
+		Assert.Equal(1200 * height, size.height, 2);
+	}
+
 	[Fact]
 	public void LevelSelectionStoresTheFirstLevelAndRescalesItsTextures()
 	{
