@@ -162,8 +162,8 @@ public class SmoothMouseLook : MonoBehaviour {
 			// Vertical drag lowers pitch and horizontal drag raises yaw.
 			rotationX -=offset;
 			rotationY +=offset1;
-			// Pitch stays within minimumY..maximumY and yaw within minimumX..maximumX. The next line
-			// sets the final rotation from these.
+			// Pitch stays within minimumY..maximumY and yaw within minimumX..maximumX. The line after
+			// the clamps sets the final rotation from these.
 			rotationX = ClampAngle (rotationX, minimumY, maximumY);
 			rotationY = ClampAngle (rotationY, minimumX, maximumX);
 			transform.eulerAngles = new Vector3(rotationX,rotationY,0);

@@ -122,7 +122,7 @@ public class LevelTests
 		Host.Do("tap pausehome");
 		Host.Do("wait 1");
 		Assert.Equal("MainMenu", Application.loadedLevelName);
-		// Closed before the level freezes itself: Escape only lets time run, and the pause page still comes down in place.
+		// Closed before the level freezes: Escape only lets time run; the pause page still comes down in place.
 		Host.Start("Level1");
 		Host.Do("tap close");
 		Host.Do("wait 1");
