@@ -4,7 +4,7 @@ using System.Collections.Generic;
 public class PushNotificator : MonoBehaviour {
 	public static string PushTag=string.Empty;
 	
-	static int wklyNotificationID;
+	static int weeklyNotificationID;
 	private string notificationText = "Pushwoosh is not initialized";
 	
 	static string localNotifText = "Lives full - Come back to Pastry Mania..!";
@@ -51,20 +51,20 @@ public class PushNotificator : MonoBehaviour {
 				if(additionalData != null) {
 				        if (additionalData.ContainsKey("coins")) {
 					
-				        int coinsss = int.Parse(additionalData["coins"].ToString());
-					        int coinssAvailable = PlayerPrefs.GetInt(GlobalVariables.sTotalCoinsAvaliable);
-					        coinssAvailable+=coinsss;
-					        PlayerPrefs.SetInt(GlobalVariables.sTotalCoinsAvaliable,coinssAvailable);
+				        int coins = int.Parse(additionalData["coins"].ToString());
+					        int coinsAvailable = PlayerPrefs.GetInt(GlobalVariables.sTotalCoinsAvaliable);
+					        coinsAvailable+=coins;
+					        PlayerPrefs.SetInt(GlobalVariables.sTotalCoinsAvaliable,coinsAvailable);
 					        gameConfigs.mee.jarToast( additionalData["coins"].ToString() +" Coins added successfully..");
 				        }
 				        if (additionalData.ContainsKey("train")) {
-					        int trainnumm = int.Parse(additionalData["train"].ToString());
-					        string trainUnnlockedData = PlayerPrefs.GetString(GlobalVariables.sTrainsUnlockedString,"1000000000");
-					        string s = trainUnnlockedData.Remove(trainnumm, 1);
-					        string result = s.Insert(trainnumm, "1");
+					        int trainNumber = int.Parse(additionalData["train"].ToString());
+					        string trainUnlockedData = PlayerPrefs.GetString(GlobalVariables.sTrainsUnlockedString,"1000000000");
+					        string s = trainUnlockedData.Remove(trainNumber, 1);
+					        string result = s.Insert(trainNumber, "1");
 					        PlayerPrefs.SetString(GlobalVariables.sTrainsUnlockedString,result);
-					        string trunkdaaaaaaaa = PlayerPrefs.GetString(GlobalVariables.sTrainsUnlockedString);
-					        Debug.Log ("trains push data "+ trunkdaaaaaaaa);
+					        string storedTrainData = PlayerPrefs.GetString(GlobalVariables.sTrainsUnlockedString);
+					        Debug.Log ("trains push data "+ storedTrainData);
 				        }
 				}
 				}
@@ -75,16 +75,16 @@ public class PushNotificator : MonoBehaviour {
 			}
 		}
 		
-		public static void setPushTag(string keyyy,string valuee)
+		public static void setPushTag(string key,string value)
 		{
-			OneSignal.SendTag(keyyy,valuee);
+			OneSignal.SendTag(key,value);
 		}
 		public static void ShowLocalNotification(int seconds) 
 		{
 			ClearLocalNotifications();
 			
 			for (int i = 1; i < 6; i++) {
-				ShowwklylNotification(i * 3 * 24 * 60 * 60);
+				ShowWeeklyNotification(i * 3 * 24 * 60 * 60);
 			}
 			
 			
@@ -92,16 +92,16 @@ public class PushNotificator : MonoBehaviour {
 		public static void ClearLocalNotifications() {
 			LocalNotifications.CancelAll();
 		}
-		public static void ShowwklylNotification(int seconds) {
+		public static void ShowWeeklyNotification(int seconds) {
 			int rnd=Random.Range(0, localNotifList.Length);
 		Debug.Log("----wklyNotification rnd::"+rnd);
 			LocalNotifications.Schedule(seconds, localNotifList[rnd]);
 		if(PlayerPrefs.HasKey("wklyNotificationID"))
 		{
-			wklyNotificationID=PlayerPrefs.GetInt("wklyNotificationID");
+			weeklyNotificationID=PlayerPrefs.GetInt("wklyNotificationID");
 		}
 
-			PlayerPrefs.SetInt("wklyNotificationID",wklyNotificationID);
+			PlayerPrefs.SetInt("wklyNotificationID",weeklyNotificationID);
 		}
 	
 }
