@@ -61,7 +61,7 @@ public class FBLoginButton : MonoBehaviour
 				FBMainMenu.OpenPopupOnLoggedIn=true;
 			}	
 			if(ShowFriendsOnLoggedIn){
-				FBMainMenu.ShoouldShowScores=true;
+				FBMainMenu.ShouldShowScores=true;
 			}		
             if(LoginEvent != null)
                  LoginEvent();

@@ -6,7 +6,7 @@ public class FBMainMenu : MonoBehaviour {
 	public static bool IsFBPopupOpened = false;
 	public static bool IsShareOnLoggedIn = false;
 	public static bool OpenPopupOnLoggedIn = false;
-	public static bool ShoouldShowScores = false;
+	public static bool ShouldShowScores = false;
 
 	public delegate void LoggedIn (bool isLoggedIn);
 	public static event LoggedIn LoggedInEvent;

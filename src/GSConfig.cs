@@ -74,7 +74,7 @@ public class GSConfig : MonoBehaviour
         // Shows what was asked for while signed out.
         if (GameConfigs2015.ShowAchievementsOnSignIn) ShowAchievements();
         if (GameConfigs2015.ShowLeaderBoardsOnSignIn) ShowLeaderBoard();
-        if (GameConfigs2015.ShowSavedGamessOnSignIn) ShowSavedGames();
+        if (GameConfigs2015.ShowSavedGamesOnSignIn) ShowSavedGames();
     }
 
     void HandleAuthenticationFailedEvent(string param)
@@ -143,13 +143,13 @@ public class GSConfig : MonoBehaviour
     {
         if (PlayGameServices.isSignedIn())
         {
-            GameConfigs2015.ShowSavedGamessOnSignIn = false;
+            GameConfigs2015.ShowSavedGamesOnSignIn = false;
             PlayGameServices.showSnapshotList(5, "Saved Game Progress..");
             PlayGameServices.loadSnapshot("trainsimSavedKey");
         }
         else
         {
-            GameConfigs2015.ShowSavedGamessOnSignIn = true;
+            GameConfigs2015.ShowSavedGamesOnSignIn = true;
             PlayGameServices.authenticate();
         }
     }

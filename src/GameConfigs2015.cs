@@ -5,5 +5,5 @@ public class GameConfigs2015 {
 	// What the player asked to see while signed out, shown once sign-in succeeds.
 	public static bool ShowAchievementsOnSignIn = false;
 	public static bool ShowLeaderBoardsOnSignIn = false;
-	public static bool ShowSavedGamessOnSignIn = false;
+	public static bool ShowSavedGamesOnSignIn = false;
 }

@@ -89,7 +89,7 @@ public class GamesServicesTests
 		PlayerPrefs.SetInt("totalCoins", 30);
 		Assert.Contains("7 Best Distance, 30 Coins, 1 Total Gems", ResultTests.Printed(GSConfig.SaveMyDataSavedGames));
 		Assert.Contains("Saved Game Progress", ResultTests.Printed(GSConfig.ShowSavedGames));
-		Assert.False(GameConfigs2015.ShowSavedGamessOnSignIn);
+		Assert.False(GameConfigs2015.ShowSavedGamesOnSignIn);
 	}
 }
 
