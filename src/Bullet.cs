@@ -31,7 +31,7 @@ public class Bullet : MonoBehaviour {
     /// of the frame, so more contacts in the same physics step can still reach OnCollisionEnter
     /// before the bullet is gone.
     /// </summary>
-    private bool test = false;
+    private bool hasHit = false;
 
     // Update is called once per frame
     public void Update () {
@@ -48,9 +48,9 @@ public class Bullet : MonoBehaviour {
         // the prefabs.
         if (collision.gameObject.CompareTag("bottleblue"))
         {
-            if (!test)
+            if (!hasHit)
             {
-                test = true;
+                hasHit = true;
                 SoundController.Static.Playbottleshoot();
                 // The effect is spawned at the bottle's pose before the bottle is destroyed, and
                 // it is removed one second later.
@@ -65,9 +65,9 @@ public class Bullet : MonoBehaviour {
         }
         if (collision.gameObject.CompareTag("bottlered"))
         {
-            if (!test)
+            if (!hasHit)
             {
-                test = true;
+                hasHit = true;
                 SoundController.Static.Playbottleshoot();
                 Debug.Log("red");
                 GameObject effect = Instantiate(particalsRed, collision.gameObject.transform.position, collision.gameObject.transform.rotation) as GameObject;
@@ -81,9 +81,9 @@ public class Bullet : MonoBehaviour {
         }
         if (collision.gameObject.CompareTag("bottleGreen"))
         {
-            if (!test)
+            if (!hasHit)
             {
-                test = true;
+                hasHit = true;
                 SoundController.Static.Playbottleshoot();
                 print("green");
                 GameObject effect = Instantiate(particalsGreen, collision.gameObject.transform.position, collision.gameObject.transform.rotation) as GameObject;
@@ -97,9 +97,9 @@ public class Bullet : MonoBehaviour {
         }
         if (collision.gameObject.CompareTag("bottleYellow"))
         {
-            if (!test)
+            if (!hasHit)
             {
-                test = true;
+                hasHit = true;
                 SoundController.Static.Playbottleshoot();
                 GameObject effect = Instantiate(particalsYellow, collision.gameObject.transform.position, collision.gameObject.transform.rotation) as GameObject;
                 Destroy(effect, 1f);
@@ -112,9 +112,9 @@ public class Bullet : MonoBehaviour {
         }
         if (collision.gameObject.CompareTag("bottlePink"))
         {
-            if (!test)
+            if (!hasHit)
             {
-                test = true;
+                hasHit = true;
                 SoundController.Static.Playbottleshoot();
                 GameObject effect = Instantiate(particalsPink, collision.gameObject.transform.position, collision.gameObject.transform.rotation) as GameObject;
                 Destroy(effect, 1f);
@@ -129,9 +129,9 @@ public class Bullet : MonoBehaviour {
         // time instead of the normal score.
         if (collision.gameObject.CompareTag("Spclbottle"))
         {
-            if (!test)
+            if (!hasHit)
             {
-                test = true;
+                hasHit = true;
                 SoundController.Static.Playbottleshoot();
                 GameObject effect = Instantiate(particalsSpcl, collision.gameObject.transform.position, collision.gameObject.transform.rotation) as GameObject;
                 Debug.Log("Score +2");
@@ -146,9 +146,9 @@ public class Bullet : MonoBehaviour {
             print("collision happend");
         }
         // A supply box only adds bullets and leaves the score and target count unchanged.
-        if (collision.gameObject.CompareTag("Box") && !test)
+        if (collision.gameObject.CompareTag("Box") && !hasHit)
         {
-            test = true;
+            hasHit = true;
             SoundController.Static.Playbottleshoot();
             Debug.Log("bullets +2");
             Destroy(collision.gameObject);

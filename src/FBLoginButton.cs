@@ -33,9 +33,9 @@ public class FBLoginButton : MonoBehaviour
 			PlusButtonsAPIExample.mee.HideButtons();
 		}
 	}
-	public void extClick(string aa="aa") 
+	public void extClick(string action="aa") 
 	{
-		if(aa=="shareOnly"){
+		if(action=="shareOnly"){
 			IsShare=true;
 			// Invoke finds the method by name, so renaming AfterClick makes this call do nothing.
 			Invoke("AfterClick",0.5f);

@@ -12,8 +12,8 @@ public class InAppPurchaseManager : MonoBehaviour {
 	void Start()
 	{
 	
-		string[] arrStringASD ={"1","2","3"};
-		PlayerPrefsX.SetStringArray("pricesArrayKey", arrStringASD);
+		string[] defaultPrices ={"1","2","3"};
+		PlayerPrefsX.SetStringArray(pricesArrayKey, defaultPrices);
 		
 		string base64EncodedPublicKey = "your public key from the Android developer portal here";
 		base64EncodedPublicKey = "YOUR_GOOGLE_PLAY_PUBLIC_KEY";

@@ -71,7 +71,7 @@ public class SmoothMouseLook : MonoBehaviour {
 
 	void Update ()
 	{
-		waiting();
+		LookAndFire();
 	}
 	public static float ClampAngle (float angle, float min, float max) {
 		// C# % keeps the sign, so -370 becomes -10 before Mathf.Clamp. ClampAngle(100,-85,85)
@@ -87,7 +87,7 @@ public class SmoothMouseLook : MonoBehaviour {
 		}
 		return Mathf.Clamp (angle, min, max);
 	}
-	void waiting(){
+	void LookAndFire(){
 
 		// A ray through the screen centre; rockets spawn at its origin with the camera's rotation.
 		float xnow = Screen.width/2;

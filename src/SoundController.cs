@@ -19,7 +19,7 @@ public class SoundController : MonoBehaviour {
 	}
 	public void Playbottleshoot(){
 
-		swithAudioSources(BottleShoot);
+		switchAudioSources(BottleShoot);
 	}
 	public void PlayClickSound(){
 		GetComponent<AudioSource>().PlayOneShot(clickSound);
@@ -38,7 +38,7 @@ public class SoundController : MonoBehaviour {
 	/// The second source is used only while the first is busy, so two bottle hits can overlap.
 	/// Needs at least two entries.
 	/// </summary>
-	void swithAudioSources(AudioClip clip){
+	void switchAudioSources(AudioClip clip){
 		if(audioSources[0].isPlaying){
 			audioSources[1].PlayOneShot(clip);
 		}

@@ -12,10 +12,10 @@ public class testing : MonoBehaviour {
 		// Both loops run once, so each click spawns one sphere at (0,0,-5) pushed up and forward.
 		for(int i =0; i< 1; i++){
 			for(int j = 0; j<1; j++){
-				GameObject ba = GameObject.CreatePrimitive(PrimitiveType.Sphere);
-				ba.AddComponent<Rigidbody>();
-				ba.transform.position = new Vector3(0,0,-5);
-				ba.GetComponent<Rigidbody>().AddForce(0,300,300);
+				GameObject ball = GameObject.CreatePrimitive(PrimitiveType.Sphere);
+				ball.AddComponent<Rigidbody>();
+				ball.transform.position = new Vector3(0,0,-5);
+				ball.GetComponent<Rigidbody>().AddForce(0,300,300);
 			}
 		}
 	}
