@@ -86,9 +86,9 @@ public class GameManager : MonoBehaviour {
 		objectivetargettext = GameObject.Find ("objectivetargettext").GetComponent<GUIText> ();
 		objectivetimetext = GameObject.Find ("objectivetimetext").GetComponent<GUIText> ();
 		objectivebullettext = GameObject.Find ("objectivebullettext").GetComponent<GUIText> ();
-		popupGroup = GameObject.Find ("PopUp1").gameObject;
-		HUD = GameObject.Find ("HUD").gameObject;
-		pausepage = GameObject.Find ("Pausepage").gameObject;
+		popupGroup = GameObject.Find ("PopUp1");
+		HUD = GameObject.Find ("HUD");
+		pausepage = GameObject.Find ("Pausepage");
 	
 		
 		CurrentLevel = levelno;
@@ -114,19 +114,19 @@ public class GameManager : MonoBehaviour {
 		
 		instance = this;
 		bulletcount = bullets [LevelSelection.level-1];
-		objectivetargettext.GetComponent<GUIText>().fontSize=(int)((Screen.width)*0.035);
-		objectivebullettext.GetComponent<GUIText>().fontSize=(int)((Screen.width)*0.035);
-		objectivetimetext.GetComponent<GUIText>().fontSize=(int)((Screen.width)*0.035);
-		scoretext.GetComponent<GUIText>().fontSize=(int)((Screen.width)*0.05);
-		scoretext.GetComponent<GUIText>().text =""+score.ToString();
-		Totalscoretext.GetComponent<GUIText>().fontSize=(int)((Screen.width)*0.05);
-		Totalscoretext.GetComponent<GUIText>().text =""+TotalScore.ToString();
-		targettext.GetComponent<GUIText>().fontSize=(int)((Screen.width)*0.05);
-		targettext.GetComponent<GUIText>().text =""+Tgcount.ToString();
-		bullettext.GetComponent<GUIText>().fontSize=(int)((Screen.width)*0.05);
-		bullettext.GetComponent<GUIText>().text = ""+btscount.ToString();
-		timetext.GetComponent<GUIText>().fontSize=(int)((Screen.width)*0.05);
-		timetext.GetComponent<GUIText>().text =""+time.ToString();
+		objectivetargettext.fontSize=(int)((Screen.width)*0.035);
+		objectivebullettext.fontSize=(int)((Screen.width)*0.035);
+		objectivetimetext.fontSize=(int)((Screen.width)*0.035);
+		scoretext.fontSize=(int)((Screen.width)*0.05);
+		scoretext.text = score.ToString();
+		Totalscoretext.fontSize=(int)((Screen.width)*0.05);
+		Totalscoretext.text = TotalScore.ToString();
+		targettext.fontSize=(int)((Screen.width)*0.05);
+		targettext.text = Tgcount.ToString();
+		bullettext.fontSize=(int)((Screen.width)*0.05);
+		bullettext.text = btscount.ToString();
+		timetext.fontSize=(int)((Screen.width)*0.05);
+		timetext.text = time.ToString();
 		
 	
 	}
@@ -137,14 +137,14 @@ public class GameManager : MonoBehaviour {
 		if (btscount <= 0) {
 						btscount=0;
 		}
-		bullettext.GetComponent<GUIText>().text = ""+btscount.ToString();
+		bullettext.text = btscount.ToString();
 		Invoke("CheckforFail",0.5f);
 	}
 	public void IncreaseBullets()
 	{
 		btscount = btscount+2;
 		bulletcount = bulletcount+2;
-		bullettext.GetComponent<GUIText>().text = ""+btscount.ToString();
+		bullettext.text = btscount.ToString();
 	}
 	public void RefillBullets()
 	{
@@ -154,36 +154,36 @@ public class GameManager : MonoBehaviour {
 	{
 	
 		Targetcount--;
-		bullettext.GetComponent<GUIText>().text = ""+btscount.ToString();
+		bullettext.text = btscount.ToString();
 	}
 	public void IncreaseScore()
 	{
 		
 		score = score+10;
-		scoretext.GetComponent<GUIText>().text = ""+score.ToString();
+		scoretext.text = score.ToString();
 	}
 	public void IncreaseScorebybonus()
 	{
 	
 		score = score+30;
-		scoretext.GetComponent<GUIText>().text = ""+score.ToString();
+		scoretext.text = score.ToString();
 	}
 	public void DecreaseScore()
 	{
 	
 		score = score-1;
-		scoretext.GetComponent<GUIText>().text = ""+score.ToString();
+		scoretext.text = score.ToString();
 	}
 	public void DecreaseTgcount()
 	
 	{
 		Tgcount --;
-		targettext.GetComponent<GUIText>().text = ""+Tgcount.ToString();
+		targettext.text = Tgcount.ToString();
 	}
 	public void increaseTime()
 	{
 		time = time +500;
-		timetext.GetComponent<GUIText>().text = ""+(time/60).ToString();
+		timetext.text = (time/60).ToString();
 	}
 	void MakeTimeZero()
 	{
@@ -196,7 +196,7 @@ public class GameManager : MonoBehaviour {
 		{
 	     	if(Time.timeScale == 1 && HUD.activeInHierarchy)
 	     	{
-				HUD.gameObject.SetActive (false);
+				HUD.SetActive (false);
 				SoundController.Static.PlayClickSound();
 				iTween.PunchScale(pausebtn.gameObject,iTween.Hash("x",-0.01,"y",-0.01));
 				pausepage.transform.Translate(0,-1,0);
@@ -218,7 +218,7 @@ public class GameManager : MonoBehaviour {
 			{
 				if(pausebtn.GetScreenRect().Contains(Input.mousePosition) && HUD.activeInHierarchy)
 				{
-					HUD.gameObject.SetActive(false);
+					HUD.SetActive(false);
 					SoundController.Static.PlayClickSound();
 					iTween.PunchScale(pausebtn.gameObject,iTween.Hash("x",-0.01,"y",-0.01));
 					pausepage.transform.Translate(0,-1,0);
@@ -255,7 +255,7 @@ public class GameManager : MonoBehaviour {
 		{
 			  time--;
 		}
-		timetext.GetComponent<GUIText>().text =""+(time/60).ToString();
+		timetext.text = (time/60).ToString();
 		if(time == 0 )
 		{
 			Invoke ("LevelFailed",0.5f);
@@ -312,7 +312,7 @@ public class GameManager : MonoBehaviour {
 	void Resume()
 	{
 		
-		HUD.gameObject.SetActive(true);
+		HUD.SetActive(true);
 		transp.gameObject.SetActive (false);
 		pausepage.transform.Translate (0,1,0);
 		

@@ -67,11 +67,7 @@ public class JStore : MonoBehaviour
 
     void queryInventorySucceededEvent(List<GooglePurchase> purchases, List<GoogleSkuInfo> skus)
     {
-        Debug.Log(string.Format("queryInventorySucceededEvent. total purchases: {0}, total skus: {1}", new object[]
-		{
-			purchases.Count,
-			skus.Count
-		}));
+        Debug.Log(string.Format("queryInventorySucceededEvent. total purchases: {0}, total skus: {1}", purchases.Count, skus.Count));
         Prime31.Utils.logObject(purchases);
         Prime31.Utils.logObject(skus);
         foreach (GooglePurchase current in purchases)

@@ -89,7 +89,7 @@ public class SelectLevel : MonoBehaviour {
 	{
 		for(int i=PlayerPrefs.GetInt("UnlockTheme1");i<T1Levels.Length;i++)
 		{
-			T1Levels[i].GetComponent<GUITexture>().texture=locktex;
+			T1Levels[i].texture=locktex;
 		}
 	}
 	void Update ()
@@ -124,7 +124,7 @@ public class SelectLevel : MonoBehaviour {
 			for(int i=0;i<T1Levels.Length;i++)
 			{
 				// onceonly stops a second level from starting while the first load is pending.
-				if (T1Levels[i].GetScreenRect().Contains(Input.mousePosition) && T1Levels[i].GetComponent<GUITexture>().texture!=locktex && onceonly==0)
+				if (T1Levels[i].GetScreenRect().Contains(Input.mousePosition) && T1Levels[i].texture!=locktex && onceonly==0)
 					{
 						onceonly=1;
 						SoundController.Static.PlayClickSound();
@@ -133,7 +133,7 @@ public class SelectLevel : MonoBehaviour {
 						levelnum=i+1;
 						print (levelnum);
 					
-					loading.GetComponent<GUITexture>().enabled=true;
+					loading.enabled=true;
 					Invoke("LoadNextLevel",0.5f);
 					}
 				

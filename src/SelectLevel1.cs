@@ -55,7 +55,7 @@ public class SelectLevel1 : MonoBehaviour {
 		// Levels from the unlock count onward get the lock texture.
 		for(int i=PlayerPrefs.GetInt("UnlockTheme2");i<T1Levels.Length;i++)
 		{
-			T1Levels[i].GetComponent<GUITexture>().texture=locktex;
+			T1Levels[i].texture=locktex;
 		}
 	}
 	void Update () 
@@ -70,13 +70,13 @@ public class SelectLevel1 : MonoBehaviour {
 			for(int i=0;i<T1Levels.Length;i++)
 			{
 				// A locked button is recognised by its texture being the lock texture.
-				if (T1Levels[i].GetScreenRect().Contains(Input.mousePosition) && T1Levels[i].GetComponent<GUITexture>().texture != locktex)
+				if (T1Levels[i].GetScreenRect().Contains(Input.mousePosition) && T1Levels[i].texture != locktex)
 					{
 						// This theme starts at level 9, so button 0 loads "Level9".
 						levelnum=i+1+8;
 						print (levelnum);
 					
-					loading.GetComponent<GUITexture>().enabled=true;
+					loading.enabled=true;
 					Invoke("LoadNextLevel",0.5f);
 					}
 				

@@ -55,7 +55,7 @@ public class SelectLevel2 : MonoBehaviour {
 	{
 		for(int i=PlayerPrefs.GetInt("UnlockTheme3");i<T1Levels.Length;i++)
 		{
-			T1Levels[i].GetComponent<GUITexture>().texture=locktex;
+			T1Levels[i].texture=locktex;
 		}
 	}
 	void Update () 
@@ -69,13 +69,13 @@ public class SelectLevel2 : MonoBehaviour {
 			}
 			for(int i=0;i<T1Levels.Length;i++)
 			{
-				if (T1Levels[i].GetScreenRect().Contains(Input.mousePosition) && T1Levels[i].GetComponent<GUITexture>().texture != locktex)
+				if (T1Levels[i].GetScreenRect().Contains(Input.mousePosition) && T1Levels[i].texture != locktex)
 					{
 						// This theme starts at level 17, so button 0 loads "Level17".
 						levelnum=i+1+16;
 						print (levelnum);
 					
-					loading.GetComponent<GUITexture>().enabled=true;
+					loading.enabled=true;
 					Invoke("LoadNextLevel",0.5f);
 					}
 				

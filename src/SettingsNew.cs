@@ -10,7 +10,7 @@ public class SettingsNew : MonoBehaviour {
 		// Set after SetUIResolution, so this full-screen rect replaces whatever the scaling loop
 		// gave bg; it overshoots the screen by 20% each way.
 		bg.pixelInset = new Rect(-Screen.width/2 , -Screen.height/2 , Screen.width*1.2f , Screen.height*1.2f);
-		iTween.ScaleFrom (popbg.gameObject, iTween.Hash ("x", -0.2f, "y", -0.2f, "time", 0.5));
+		iTween.ScaleFrom (popbg, iTween.Hash ("x", -0.2f, "y", -0.2f, "time", 0.5));
 		iTween.FadeTo (close.gameObject, iTween.Hash ("alpha", 1, "time", 0.50f));
 	}
 	/// <summary>

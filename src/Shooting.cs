@@ -28,12 +28,10 @@ public class Shooting : MonoBehaviour {
 		// Touches are read only on the frame mouse button 0 goes down, so a shot needs a fresh
 		// press.
 		if (Input.GetMouseButtonDown(0)){
-						int fingerCount = Input.touchCount;
 						if (Input.touchCount > 0) {
 								for (int i = 0; i < Input.touchCount; i++) {
 										GameObject shootRocket;
-					Rect button1=button.GetScreenRect();
-										if (button1.Contains (Input.GetTouch (i).position)) {
+										if (button.GetScreenRect().Contains (Input.GetTouch (i).position)) {
 												// The shoot animation plays even with no bullets
 												// left.
 												gun.GetComponent<Animation>().Play("shoot");

@@ -36,8 +36,8 @@ public class Sounds : MonoBehaviour {
 		  {
 			if (SoundONdummy.GetScreenRect().Contains(Input.mousePosition))
 			{
-				SoundOFFdummy.GetComponent<GUITexture>().transform.Translate(0,-0.725f,0);
-			    SoundONdummy.GetComponent<GUITexture>().transform.Translate(0,0.725f,0);
+				SoundOFFdummy.transform.Translate(0,-0.725f,0);
+			    SoundONdummy.transform.Translate(0,0.725f,0);
 				print ("sound on");
 				// The button named "on" pauses the listener, which stops all audio.
 				AudioListener.pause = true;
@@ -48,8 +48,8 @@ public class Sounds : MonoBehaviour {
 			else if (SoundOFFdummy.GetScreenRect().Contains(Input.mousePosition))
 			{
 				AudioListener.pause = false;
-				SoundOFFdummy.GetComponent<GUITexture>().transform.Translate(0,0.725f,0);
-			    SoundONdummy.GetComponent<GUITexture>().transform.Translate(0,-0.725f,0);
+				SoundOFFdummy.transform.Translate(0,0.725f,0);
+			    SoundONdummy.transform.Translate(0,-0.725f,0);
 				print ("sound off");
 				
 			}

@@ -47,7 +47,7 @@ public class levelComplete : MonoBehaviour {
 
 		// Font is 3% of screen width, e.g. 38 at 1280.
 		scoretext.fontSize = (int)(Screen.width*0.03);
-		scoretext.text = string.Empty+GameManager.score.ToString ();
+		scoretext.text = GameManager.score.ToString ();
 		Totalscoretext.fontSize = (int)(Screen.width * 0.03);
 
 		Totalscoretext.text = PlayerPrefs.GetInt("TotalScore").ToString();

@@ -22,7 +22,7 @@ public class levelfail : MonoBehaviour {
 
 		
 		scoretext.fontSize = (int)(Screen.width*0.03);
-		scoretext.text = string.Empty+GameManager.score.ToString ();
+		scoretext.text = GameManager.score.ToString ();
 		Totalscoretext.fontSize = (int)(Screen.width * 0.03);
 		// The stored total is only shown; a failed level adds nothing to it.
 		Totalscoretext.text = PlayerPrefs.GetInt("TotalScore").ToString();
