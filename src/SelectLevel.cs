@@ -42,8 +42,8 @@ public class SelectLevel : MonoBehaviour {
         {
             GuiTextureSizer(allTextures[i], allTextures[i].pixelInset.width, allTextures[i].pixelInset.height);
         }
-		GuiTextureSizer(BG,1280f,800f);
-		GuiTextureSizer(loading,1280f,800f);
+		GuiTextureSizer(BG,buildTexPageWidth,buildTexPageHeight);
+		GuiTextureSizer(loading,buildTexPageWidth,buildTexPageHeight);
 		
 		GuiTextureSizer(Back,113f,91f);
 		GuiTextureSizer(emptyboard,1071f,509f);

@@ -31,8 +31,8 @@ public class SelectLevel2 : MonoBehaviour {
         {
             GuiTextureSizer(allTextures[i], allTextures[i].pixelInset.width, allTextures[i].pixelInset.height);
         }
-		GuiTextureSizer(BG,800f,1280f);
-		GuiTextureSizer(loading,800f,1280f);
+		GuiTextureSizer(BG,buildTexPageWidth,buildTexPageHeight);
+		GuiTextureSizer(loading,buildTexPageWidth,buildTexPageHeight);
 		
 		GuiTextureSizer(Back,300,95f);
 		for(int i=0;i<T1Levels.Length;i++)

@@ -33,7 +33,7 @@ public class ThemeSelection : MonoBehaviour {
 		GuiTextureSizer(Theme2,300f,283f);
 		GuiTextureSizer(Theme3,300f,283f);
 		GuiTextureSizer(Back,305f,100f);
-		GuiTextureSizer(BG,800f,1280f);
+		GuiTextureSizer(BG,buildTexPageWidth,buildTexPageHeight);
 	}
 	
 	void Update ()

@@ -62,7 +62,7 @@ public class levelComplete : MonoBehaviour {
 		GuiTextureSizer (MoreGames, 280, 100);
 
 		GuiTextureSizer(HOMEbtn, 130,100);
-		GuiTextureSizer (Bg, 1280, 800);
+		GuiTextureSizer (Bg, buildTexPageWidth, buildTexPageHeight);
 		print ("TotalScore");
 		// Submits the running total, not this level's score.
 		PlayGameServices.submitScore (GSConfig.LeaderBoardID, PlayerPrefs.GetInt("TotalScore"), string.Empty);

@@ -31,7 +31,7 @@ public class levelfail : MonoBehaviour {
 		for(int i =0; i< allTextures.Length; i++){
 			GuiTextureSizer (allTextures[i], allTextures[i].pixelInset.width, allTextures[i].pixelInset.height);
 		}
-		GuiTextureSizer (bg, 1280, 800);
+		GuiTextureSizer (bg, buildTexPageWidth, buildTexPageHeight);
 		GuiTextureSizer (Retry, 280, 100);
 		
 		GuiTextureSizer(home, 130,100);
