@@ -95,7 +95,7 @@ public class SmoothMouseLook111 : MonoBehaviour {
 						
 						 else // if not target any empty space
 						{
-							GameObject Go = Instantiate (rocketPrefab, barrelEnd.position, barrelEnd.rotation) as GameObject;
+							Instantiate (rocketPrefab, barrelEnd.position, barrelEnd.rotation);
 						}
 						GameManager.instance.ReduceBullets();
 				}
